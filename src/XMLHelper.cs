@@ -6,8 +6,8 @@ namespace collectService
     public static class xmlHelper
     {
         /// <summary>
-        /// One document instance is shared by every method, and each call builds or loads into it
-        /// before saving.
+        /// One document instance is shared by every method: createXMLDOC empties it and createNode
+        /// loads the file into it before saving.
         /// </summary>
         private static XmlDocument _xml = new XmlDocument();
         private readonly static object _lockobj = new object();
@@ -36,6 +36,7 @@ namespace collectService
         {     
             try
             {
+                _xml.RemoveAll();
                 XmlElement en = _xml.CreateElement(rootName);
                 _xml.AppendChild(en);
                 // Save writes the whole document to fileName and replaces any existing file.
@@ -64,7 +65,7 @@ namespace collectService
                 // fatherNode is an XPath expression. When it matches nothing, root is null,
                 // AppendChild throws, and the exception is rethrown.
                 XmlNode root = _xml.SelectSingleNode(fatherNode);//查找父节点
-                XmlNode elem = _xml.CreateNode("", nodeName, ""); //创建一个<Node>节点
+                XmlNode elem = _xml.CreateElement(nodeName); //创建一个<Node>节点
                 root.AppendChild(elem);
                 _xml.Save(xmlFilePath);
             }
