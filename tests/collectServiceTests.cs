@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Xml;
 using collectService;
@@ -85,7 +86,8 @@ namespace collectService.Tests
             Assert.Equal("</div>", got.ntEnd);
             Assert.Equal("<p>", got.ftStart);
             Assert.Equal("</p>", got.ftEnd);
-            Assert.Equal(new[] { 1, 2 }, new[] { again.getAll()[0].id, again.getAll()[1].id });
+            IList<collectModel> all = again.getAll();
+            Assert.Equal(new[] { 1, 2 }, new[] { all[0].id, all[1].id });
 
             Assert.Equal(1, again.update(new collectModel(2, "http://localhost/c", "<h1>", "</h1>", "<h2>", "</h2>")));
             Assert.Equal("<h2>", dal.getById(2).ftStart);
