@@ -58,16 +58,15 @@ namespace collectService
         {
             try
             {
-                string xmlFilePath = xmlPath;
                 // Load discards whatever the shared document held before, so only the file's saved
                 // content is used.
-                _xml.Load(xmlFilePath);
+                _xml.Load(xmlPath);
                 // fatherNode is an XPath expression. When it matches nothing, root is null,
                 // AppendChild throws, and the exception is rethrown.
                 XmlNode root = _xml.SelectSingleNode(fatherNode);//查找父节点
                 XmlNode elem = _xml.CreateElement(nodeName); //创建一个<Node>节点
                 root.AppendChild(elem);
-                _xml.Save(xmlFilePath);
+                _xml.Save(xmlPath);
             }
             catch (Exception ex)
             {
@@ -86,8 +85,7 @@ namespace collectService
         {
             try
             {
-                string xmlFilePath = xmlPath;
-                _xml.Load(xmlFilePath);
+                _xml.Load(xmlPath);
                 // Only the first node matching the XPath gets the new child.
                 XmlNode root = _xml.SelectSingleNode(fatherNode);//查找父节点
                 XmlElement element1 = _xml.CreateElement(nodeName);//创建一个<Node>节点
@@ -95,7 +93,7 @@ namespace collectService
                 element1.InnerText = textValue; //填充节点数据
                 root.AppendChild(element1);
 
-                _xml.Save(xmlFilePath);//保存
+                _xml.Save(xmlPath);//保存
             }
             catch (Exception ex)
             {
