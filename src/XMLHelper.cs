@@ -88,10 +88,10 @@ namespace collectService
                 _xml.Load(xmlPath);
                 // Only the first node matching the XPath gets the new child.
                 XmlNode root = _xml.SelectSingleNode(fatherNode);//查找父节点
-                XmlElement element1 = _xml.CreateElement(nodeName);//创建一个<Node>节点
+                XmlElement elem = _xml.CreateElement(nodeName);//创建一个<Node>节点
                 // InnerText escapes markup, so "<b>" is stored as &lt;b&gt;.
-                element1.InnerText = textValue; //填充节点数据
-                root.AppendChild(element1);
+                elem.InnerText = textValue; //填充节点数据
+                root.AppendChild(elem);
 
                 _xml.Save(xmlPath);//保存
             }
